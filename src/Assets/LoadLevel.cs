@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LoadLevel : MonoBehaviour {
+
+	public void LoadLevelVod(int LevNum)
+	{
+		Application.LoadLevel(LevNum);
+	}
+}
